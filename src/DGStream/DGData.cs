@@ -40,7 +40,7 @@ namespace DGStream
             // Only the bare name is stored; the folder is looked up again from the ini file
             // whenever the image is reopened.
             fileName = argFileName;
-            String path = DGStreamIniFile.getInstance().getString("SaveFolderPath") + "\\" + argFileName;
+            String path = Path.Combine(DGStreamIniFile.getInstance().getString("SaveFolderPath"), argFileName);
             Bitmap bmp = new Bitmap(path);
             // The time is read from this tag and parsed exactly below, so an image without it
             // throws and stops the whole getList call.
@@ -113,7 +113,7 @@ namespace DGStream
             int width = 0, colLen = 0, rowWidth = 0, maxRowHeight = 0, height = 0;
             for (int i = 0; i < dgDatas.Length; i++)
             {
-                String path = DGStreamIniFile.getInstance().getString("SaveFolderPath") + "\\" + dgDatas[i].fileName;
+                String path = Path.Combine(DGStreamIniFile.getInstance().getString("SaveFolderPath"), dgDatas[i].fileName);
                 bitmaps[i] = new Bitmap(path);
                 colLen++;
                 rowWidth += bitmaps[i].Width;
@@ -249,39 +249,43 @@ namespace DGStream
             }
 
             DGStreamIniFile iniFile = DGStreamIniFile.getInstance();
-            // A CSV failure is only logged, so the mail is still sent.
-            try
+            // Rows go into DGHourlyData.csv only while isHourlyDataWrite is on.
+            if (iniFile.getBoolean("isHourlyDataWrite"))
             {
-                String hourlyCsvPath = iniFile.getString("SaveFolderPath") + "\\DGHourlyData.csv";
-                if (!File.Exists(hourlyCsvPath))
+                // A CSV failure is only logged, so the mail is still sent.
+                try
                 {
-                    // The header is written only when the file is new; both writes use Shift_JIS
-                    // so the file keeps one encoding.
-                    File.WriteAllText(hourlyCsvPath, "StartDateTime, EndDateTime, IntervalMin, IsAllError, Average, Minimum, Maximum\n", Encoding.GetEncoding("Shift_JIS"));
-                    LogFile.getInstance().writeLog("1時間ごとのデータファイル[" + hourlyCsvPath + "]を新規生成しました。");
+                    String hourlyCsvPath = iniFile.getString("SaveFolderPath") + "\\DGHourlyData.csv";
+                    if (!File.Exists(hourlyCsvPath))
+                    {
+                        // The header is written only when the file is new; both writes use Shift_JIS
+                        // so the file keeps one encoding.
+                        File.WriteAllText(hourlyCsvPath, "StartDateTime, EndDateTime, IntervalMin, IsAllError, Average, Minimum, Maximum\n", Encoding.GetEncoding("Shift_JIS"));
+                        LogFile.getInstance().writeLog("1時間ごとのデータファイル[" + hourlyCsvPath + "]を新規生成しました。");
+                    }
+                    StringBuilder textBuilder = new StringBuilder();
+                    textBuilder.Append(dgDatas[0].Time.ToString("yyyy/MM/dd HH:mm:ss"));
+                    textBuilder.Append(",");
+                    textBuilder.Append(dgDatas[dgDatas.Length - 1].Time.ToString("yyyy/MM/dd HH:mm:ss"));
+                    textBuilder.Append(",");
+                    textBuilder.Append(argMinutes.ToString());
+                    textBuilder.Append(",");
+                    // A blank rather than 0 marks a period that had valid readings.
+                    textBuilder.Append(isAllError ? "1" : " ");
+                    textBuilder.Append(",");
+                    textBuilder.Append(average.ToString());
+                    textBuilder.Append(",");
+                    textBuilder.Append(minimum.ToString());
+                    textBuilder.Append(",");
+                    textBuilder.Append(maximum.ToString());
+                    textBuilder.Append("\n");
+                    File.AppendAllText(hourlyCsvPath, textBuilder.ToString(), Encoding.GetEncoding("Shift_JIS"));
+                    LogFile.getInstance().writeLog("1時間ごとのデータファイル[" + hourlyCsvPath + "]に1行追記しました。");
                 }
-                StringBuilder textBuilder = new StringBuilder();
-                textBuilder.Append(dgDatas[0].Time.ToString("yyyy/MM/dd HH:mm:ss"));
-                textBuilder.Append(",");
-                textBuilder.Append(dgDatas[dgDatas.Length - 1].Time.ToString("yyyy/MM/dd HH:mm:ss"));
-                textBuilder.Append(",");
-                textBuilder.Append(argMinutes.ToString());
-                textBuilder.Append(",");
-                // A blank rather than 0 marks a period that had valid readings.
-                textBuilder.Append(isAllError ? "1" : " ");
-                textBuilder.Append(",");
-                textBuilder.Append(average.ToString());
-                textBuilder.Append(",");
-                textBuilder.Append(minimum.ToString());
-                textBuilder.Append(",");
-                textBuilder.Append(maximum.ToString());
-                textBuilder.Append("\n");
-                File.AppendAllText(hourlyCsvPath, textBuilder.ToString(), Encoding.GetEncoding("Shift_JIS"));
-                LogFile.getInstance().writeLog("1時間ごとのデータファイル[" + hourlyCsvPath + "]に1行追記しました。");
-            }
-            catch (Exception ex)
-            {
-                LogFile.getInstance().write("1時間ごとのデータファイル書き込みに失敗しました。", ex);
+                catch (Exception ex)
+                {
+                    LogFile.getInstance().write("1時間ごとのデータファイル書き込みに失敗しました。", ex);
+                }
             }
 
 
@@ -316,7 +320,7 @@ namespace DGStream
                 bitmap.addExif(305, bitmap.maker);
                 bitmap.addExif(271, "Cnt[" + dgDatas.Length + "], Ave[" + average.ToString("#####0.000") + "]");
                 // The DGRH_ prefix keeps this tile out of the DGS_ search in getList.
-                filePath = iniFile.getString("SaveFolderPath") + "\\DGRH_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".jpg";
+                filePath = Path.Combine(iniFile.getString("SaveFolderPath"), "DGRH_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".jpg");
                 // The image is saved before the mail is sent because the attachment is read from
                 // this path.
                 tiledBitmap.Save(filePath);
@@ -428,7 +432,7 @@ namespace DGStream
             Bitmap tiledBitmap = getTiledBitmap(dgDatas);
             // The _T suffix keeps the saved tile from matching the DGS_ search pattern, so it is
             // never read back as a reading. The file is saved even when it isn't attached.
-            String filePath = DGStreamIniFile.getInstance().getString("SaveFolderPath") + "\\DGS_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_T.jpg";
+            String filePath = Path.Combine(DGStreamIniFile.getInstance().getString("SaveFolderPath"), "DGS_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_T.jpg");
             tiledBitmap.Save(filePath);
 
             // This constructor takes the to-address string as given.
@@ -463,7 +467,7 @@ namespace DGStream
             int width = 0, colLen = 0, rowWidth = 0, maxRowHeight = 0, height = 0;
             for (int i = 0; i < dgDatas.Length; i++)
             {
-                String path = DGStreamIniFile.getInstance().getString("SaveFolderPath") + "\\" + dgDatas[i].fileName;
+                String path = Path.Combine(DGStreamIniFile.getInstance().getString("SaveFolderPath"), dgDatas[i].fileName);
                 bitmaps[i] = new Bitmap(path);
                 colLen++;
                 rowWidth += bitmaps[i].Width;
