@@ -117,6 +117,20 @@ namespace DGStream.Tests
         }
 
         [Fact]
+        public void FolderButtonBrowsesFromTheFolderInTheBox()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(SaveFolder, "pictures")).FullName;
+            form.Show();
+            Set("saveFolderTextBox", folder);
+            using (MessageBoxes dialogs = new MessageBoxes(DialogResult.OK, "DialogForm"))
+            {
+                Click("saveFolderButton");
+                Assert.Single(dialogs.Texts);
+            }
+            Assert.Equal(folder, Find(form, "saveFolderTextBox").Text);
+        }
+
+        [Fact]
         public void TwitterLengthCheckCountsSubjectAndBodyWithTheSampleValues()
         {
             WriteIni("isTwitterSendMail=true", "twitterSendMailSubject={4}件", "twitterSendMailContents=平均{6}");
