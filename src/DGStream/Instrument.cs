@@ -33,11 +33,12 @@ namespace DGStream
             threshold = double.Parse(ini.getString(InstrumentIniFile.THRESHOLD));
 
             // 数字0～9の画像 "<数字><DigitPicturePostfix>" をグレースケール化してマッチング対象にする
+            String folder = Path.Combine(Application.StartupPath, argInstName);
+            String postfix = ini.getString(InstrumentIniFile.DIGIT_PICTURE_POSTFIX);
             target = new MatchingTarget[10];
             for (int i = 0; i < target.Length; i++)
             {
-                String path = Path.Combine(Path.Combine(Application.StartupPath, argInstName), i + ini.getString(InstrumentIniFile.DIGIT_PICTURE_POSTFIX));
-                using (Bitmap bmp = new Bitmap(path))
+                using (Bitmap bmp = new Bitmap(Path.Combine(folder, i + postfix)))
                 {
                     target[i] = new MatchingTarget(SnapShot.CapturePlus.toGrayScale(bmp), i.ToString());
                 }

@@ -30,7 +30,8 @@ namespace DGStream
             capture = new CapturePlus(ini.getInt(DGStreamIniFile.DEVICE_NO), 640, 480, 24, previewPanel);
             instrument = new Instrument(ini.getString(DGStreamIniFile.INSTRUMENT_NAME));
             // 起動した時の時間には定時メールを送らない
-            lastMailHour = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
+            DateTime now = DateTime.Now;
+            lastMailHour = now.Date.AddHours(now.Hour);
             readingTimer.Start();
         }
 
@@ -102,10 +103,11 @@ namespace DGStream
                     ini.getBoolean(DGStreamIniFile.IS_HOURLY_SEND_MAIL_ADD_PICTURE), true, ini.getBoolean(DGStreamIniFile.IS_HOURLY_NOT_SEND_WHEN_ALL_ERROR));
             }
             // twitterHour時からtwitterInterval時間毎（24時を回って数える）
+            int interval = ini.getInt(DGStreamIniFile.TWITTER_INTERVAL);
             if (ini.getBoolean(DGStreamIniFile.IS_TWITTER_SEND_MAIL)
-                && (argTime.Hour - ini.getInt(DGStreamIniFile.TWITTER_HOUR) + 24) % ini.getInt(DGStreamIniFile.TWITTER_INTERVAL) == 0)
+                && (argTime.Hour - ini.getInt(DGStreamIniFile.TWITTER_HOUR) + 24) % interval == 0)
             {
-                sendSummaryMail("Twitter用メール", ini.getInt(DGStreamIniFile.TWITTER_INTERVAL) * 60, ini.getString(DGStreamIniFile.TWITTER_SEND_MAIL_SUBJECT),
+                sendSummaryMail("Twitter用メール", interval * 60, ini.getString(DGStreamIniFile.TWITTER_SEND_MAIL_SUBJECT),
                     ini.getString(DGStreamIniFile.TWITTER_SEND_MAIL_CONTENTS), ini.getString(DGStreamIniFile.TWITTER_SEND_MAIL_ADDRESS),
                     false, false, ini.getBoolean(DGStreamIniFile.IS_TWITTER_NOT_SEND_WHEN_ALL_ERROR));
             }
@@ -164,10 +166,9 @@ namespace DGStream
             }
             wasErrorNoticeSent = true;
 
-            String subject = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_SUBJECT),
-                errorStartTime.ToString("yyyy/MM/dd"), errorStartTime.ToString("HH:mm"), argTime.ToString("HH:mm"), errorNoticeMin.ToString());
-            String contents = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_CONTENTS).Replace("\\n", System.Environment.NewLine),
-                errorStartTime.ToString("yyyy/MM/dd"), errorStartTime.ToString("HH:mm"), argTime.ToString("HH:mm"), errorNoticeMin.ToString());
+            object[] values = { errorStartTime.ToString("yyyy/MM/dd"), errorStartTime.ToString("HH:mm"), argTime.ToString("HH:mm"), errorNoticeMin.ToString() };
+            String subject = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_SUBJECT), values);
+            String contents = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_CONTENTS).Replace("\\n", System.Environment.NewLine), values);
             try
             {
                 DGData.sendmailWithAttachment(subject, contents, ini.getString(DGStreamIniFile.SEND_MAIL_FROM_ADDRESS),

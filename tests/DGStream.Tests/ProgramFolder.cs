@@ -92,11 +92,16 @@ namespace DGStream.Tests
     {
         private readonly SimpleSmtpServer server = Configuration.Configure().WithAddress(IPAddress.Loopback).WithRandomPort().Build();
 
+        public int Port
+        {
+            get { return server.Configuration.Port; }
+        }
+
         public string[] Settings
         {
             get
             {
-                return new[] { "sendMailHost=localhost", "sendMailPort=" + server.Configuration.Port, "sendMailFromAddress=dgs@localhost",
+                return new[] { "sendMailHost=localhost", "sendMailPort=" + Port, "sendMailFromAddress=dgs@localhost",
                     "sendMailUserName=dgs", "sendMailPassword=" + IniFile.encrypt("pw") };
             }
         }

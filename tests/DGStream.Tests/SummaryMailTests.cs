@@ -14,7 +14,7 @@ namespace DGStream.Tests
         private bool Send(int minutes, string subject, string contents, bool isAddDetail, bool isNotSendAllError)
         {
             return DGData.sendmailWithPicture(minutes, subject, contents, "dgs@localhost", "a@localhost, b@localhost", "localhost",
-                int.Parse(mail.Settings[1].Split('=')[1]), false, "dgs", "pw", false, isAddDetail, isNotSendAllError);
+                mail.Port, false, "dgs", "pw", false, isAddDetail, isNotSendAllError);
         }
 
         [Fact]
