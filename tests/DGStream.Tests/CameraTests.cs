@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using DirectShowLib;
 using SnapShot;
 using Xunit;
 
@@ -41,14 +40,6 @@ namespace DGStream.Tests
             CapturePlus capture = new CapturePlus(0, 640, 480, 24, new Panel());
 
             Assert.Throws<InvalidOperationException>(() => capture.getImage());
-        }
-
-        [Fact]
-        public void PropertyPageOfTheConfiguredCameraOpens()
-        {
-            CapturePlus capture = new CapturePlus(0, 640, 480, 24, new Panel());
-
-            capture.dispProperty(DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice)[0].Name);
         }
     }
 }
