@@ -70,7 +70,9 @@ namespace DGStream
 			Graphics wkGra = Graphics.FromImage(wkArea);
 			Rectangle wkRect = new Rectangle(argX, argY, argWidth, argHeight);
 			wkGra.DrawImage(argBitmap, 0, 0, wkRect, GraphicsUnit.Pixel);
+			wkGra.Dispose();
 			areaDataOriginal = SnapShot.CapturePlus.toGrayScale(wkArea);
+			wkArea.Dispose();
 		}
 
 		/// <summary>
@@ -135,6 +137,7 @@ namespace DGStream
 			SizeF sizeF = gra1.MeasureString(argString, font);
 			float fwidth  = sizeF.Width;
 			int fheight = (int) sizeF.Height;
+			gra1.Dispose();
 			
 			// Each call adds a white band of text height under the image, right-aligned. The date
 			// line therefore ends up above the relation line.
@@ -143,6 +146,10 @@ namespace DGStream
 			gra2.Clear(Color.White);
 			gra2.DrawImage(area, 0, 0);
 			gra2.DrawString(argString, font, Brushes.Black, area.Width-fwidth, area.Height);
+			gra2.Dispose();
+			font.Dispose();
+			// The band is added on a new bitmap, so the one it replaces is released.
+			areaData.Dispose();
 			areaData = bmp2;
 			return areaData;
 		}
@@ -171,6 +178,8 @@ namespace DGStream
 			i--;
 			font = new Font("ＭＳ　ゴシック", i);
 			gra1.DrawString(argString, font, Brushes.Red, 0, 0);
+			font.Dispose();
+			gra1.Dispose();
 			return areaData;
 		}
 
@@ -216,10 +225,13 @@ namespace DGStream
 
 			// PropertyItem has no public constructor, so one is taken from the embedded JPEG
 			// resource and overwritten. That resource must hold at least one property item.
-			Bitmap img = new Bitmap( asm.GetManifestResourceStream("DGStream.t6.jpg"));
-			
-			//プロパティアイテムの取得
-			PropertyItem pi = img.PropertyItems[0];
+			PropertyItem pi;
+			using (Stream resource = asm.GetManifestResourceStream("DGStream.t6.jpg"))
+			using (Bitmap img = new Bitmap(resource))
+			{
+				//プロパティアイテムの取得
+				pi = img.PropertyItems[0];
+			}
 			  
 			//プロパティIDを設定
 			pi.Id = argId;
@@ -272,6 +284,7 @@ namespace DGStream
 				skipBmp = new Bitmap(originalArea, originalArea.Width * int_MatchingSkipPercent / 100, (originalArea.Height * int_MatchingSkipPercent) / 100);
 			}
 			MatchingArea matching = new MatchingArea(skipBmp);
+			skipBmp.Dispose();
 			colResult = new string[argInstrument.DigitNo];
 			colRate = new double[argInstrument.DigitNo];
 			result = "";

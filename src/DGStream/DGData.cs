@@ -42,21 +42,28 @@ namespace DGStream
             fileName = argFileName;
             String path = Path.Combine(DGStreamIniFile.getInstance().getString("SaveFolderPath"), argFileName);
             Bitmap bmp = new Bitmap(path);
-            // The time is read from this tag and parsed exactly below, so an image without it
-            // throws and stops the whole getList call.
-            PropertyItem dateTimeOriginal = bmp.GetPropertyItem(36867);
-            // EXIF ASCII values end in NUL bytes, which must be trimmed before parsing or
-            // ParseExact fails.
-            String timeString = Encoding.ASCII.GetString(dateTimeOriginal.Value).Trim('\0');
-            // EXIF date layout with colons in the date part; a null provider means the current
-            // culture.
-            dateTime = DateTime.ParseExact(timeString, "yyyy:MM:dd HH:mm:ss", null);
-            PropertyItem imageDescription = bmp.GetPropertyItem(305);
-            // The reading is kept as the raw text; Value and isError interpret it later.
-            String value = Encoding.ASCII.GetString(imageDescription.Value).Trim('\0');
-            valueString = value;
-            // The file stays open and locked until this Dispose.
-            bmp.Dispose();
+            try
+            {
+                // The time is read from this tag and parsed exactly below, so an image without it
+                // throws and stops the whole getList call.
+                PropertyItem dateTimeOriginal = bmp.GetPropertyItem(36867);
+                // EXIF ASCII values end in NUL bytes, which must be trimmed before parsing or
+                // ParseExact fails.
+                String timeString = Encoding.ASCII.GetString(dateTimeOriginal.Value).Trim('\0');
+                // EXIF date layout with colons in the date part; a null provider means the current
+                // culture.
+                dateTime = DateTime.ParseExact(timeString, "yyyy:MM:dd HH:mm:ss", null);
+                PropertyItem imageDescription = bmp.GetPropertyItem(305);
+                // The reading is kept as the raw text; Value and isError interpret it later.
+                String value = Encoding.ASCII.GetString(imageDescription.Value).Trim('\0');
+                valueString = value;
+            }
+            finally
+            {
+                // The file stays open and locked until this Dispose, which also runs when a tag is
+                // missing or unparsable.
+                bmp.Dispose();
+            }
         }
 
         /// <summary>
@@ -168,7 +175,10 @@ namespace DGStream
                     maxRowHeight = 0;
                     x = 0;
                 }
+                // Each reading's file is released once it is drawn.
+                bitmaps[i].Dispose();
             }
+            g.Dispose();
             return tiledBitmap;
         }
 
@@ -376,10 +386,17 @@ namespace DGStream
             }
             // SmtpClient.Timeout is in milliseconds.
             client.Timeout = 100000;//100秒
-            client.Send(msg);
-            // msg is disposed only after a successful Send; an exception from Send reaches the
-            // caller.
-            msg.Dispose();
+            // An exception from Send reaches the caller, after msg, its attachment and the client
+            // are released.
+            try
+            {
+                client.Send(msg);
+            }
+            finally
+            {
+                msg.Dispose();
+                client.Dispose();
+            }
         }
 
         /// <summary>
@@ -420,8 +437,9 @@ namespace DGStream
                     sum += dgDatas[i].Value;
                 }
             }
-            // Rounded to 2 places here, unlike the 3 places in sendmailWithPicture.
-            double average = Math.Round(sum / (dgDatas.Length - errorCount), 2);
+            // Rounded to 2 places here, unlike the 3 places in sendmailWithPicture. With every
+            // reading an error there is nothing to average, and 0 is reported.
+            double average = dgDatas.Length == errorCount ? 0.0 : Math.Round(sum / (dgDatas.Length - errorCount), 2);
             String subject = "[1時間毎計測値]" + dgDatas[0].Time.ToString("yyyy/MM/dd HH:mm:ss") + " から" + argMinutes + "分間 平均 [" + average + "]";
             String contents = hourlySendMailPreSentence + System.Environment.NewLine + dgDatas[0].Time.ToString("yyyy/MM/dd HH:mm:ss") + " から "
                 + dgDatas[dgDatas.Length - 1].Time.ToString("yyyy/MM/dd HH:mm:ss") + " までのデータ" + System.Environment.NewLine
@@ -434,6 +452,7 @@ namespace DGStream
             // never read back as a reading. The file is saved even when it isn't attached.
             String filePath = Path.Combine(DGStreamIniFile.getInstance().getString("SaveFolderPath"), "DGS_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_T.jpg");
             tiledBitmap.Save(filePath);
+            tiledBitmap.Dispose();
 
             // This constructor takes the to-address string as given.
             MailMessage msg = new MailMessage(hourlySendMailFromAddress, hourlySendMailToAddress, subject, contents);
@@ -447,8 +466,15 @@ namespace DGStream
             SmtpClient client = new SmtpClient(hourlySendMailHost, hourlySendMailPort);
             client.Credentials = new NetworkCredential(hourlySendMailUserName, hourlySendMailPassword);
             client.Timeout = 100000;//100秒
-            client.Send(msg);
-            msg.Dispose();
+            try
+            {
+                client.Send(msg);
+            }
+            finally
+            {
+                msg.Dispose();
+                client.Dispose();
+            }
             return true;
         }
 
@@ -514,7 +540,9 @@ namespace DGStream
                     maxRowHeight = 0;
                     x = 0;
                 }
+                bitmaps[i].Dispose();
             }
+            grafics.Dispose();
             return graph;
         }
 

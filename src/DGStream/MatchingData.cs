@@ -196,6 +196,7 @@ namespace DGStream
             {
                 Bitmap newBitmap = new Bitmap( this.orgBitmap, argWidth, argHeight);
                 mData = new MatchingData( newBitmap );
+                newBitmap.Dispose();
                 mDataHashtable.Add(key, mData);
             }
 

@@ -666,14 +666,14 @@ namespace DGStream
 
         /// <summary>
         /// Collects the Twitter controls into fields and validates them. An address is required,
-        /// plus at least one of subject or body. The hour and interval combos are parsed with
-        /// int.Parse.
+        /// plus at least one of subject or body. A stored hour or interval that is not in its list
+        /// leaves the combo empty: the stored value is then kept, and refused while Twitter mail is on.
         /// </summary>
         private bool wasErrorTwitterSendMail()
         {
             isTwitterSendMail = isTwitterSendMailCheckBox.Checked;
-            twitterHour = int.Parse(twitterHourComboBox.Text);
-            twitterInterval = int.Parse(twitterIntervalComboBox.Text);
+            twitterHour = twitterHourComboBox.Text.Length > 0 ? int.Parse(twitterHourComboBox.Text) : DGStreamIniFile.getInstance().getInt("twitterHour");
+            twitterInterval = twitterIntervalComboBox.Text.Length > 0 ? int.Parse(twitterIntervalComboBox.Text) : DGStreamIniFile.getInstance().getInt("twitterInterval");
             isTwitterNotSendWhenAllError = isTwitterNotSendWhenAllErrorCheckBox.Checked;
             twitterSendMailAddress = twitterSendMailAddressTextBox.Text;
             twitterSendMailSubject = twitterSendMailSubjectTextBox.Text;
@@ -682,6 +682,12 @@ namespace DGStream
 
             if (isTwitterSendMail)
             {
+                if (twitterHourComboBox.Text.Length == 0 || twitterIntervalComboBox.Text.Length == 0)
+                {
+                    MessageBox.Show("必須項目が設定されていません。", "DGStream", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    (twitterHourComboBox.Text.Length == 0 ? twitterHourComboBox : twitterIntervalComboBox).Focus();
+                    return true;
+                }
                 if (twitterSendMailAddress.Length == 0)
                 {
                     MessageBox.Show("必須項目が設定されていません。", "DGStream", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -706,14 +712,22 @@ namespace DGStream
         private void twitterLengthCheckButton_Click(object sender, EventArgs e)
         {
             String subject = twitterSendMailSubjectTextBox.Text;
-            // Sample arguments: start date, start time, end date, end time, data count 240, error
-            // count 2, then average, minimum and maximum.
-            String subjectSmplRep = String.Format(subject, DateTime.Now.ToString("yyyy/MM/dd"), DateTime.Now.ToString("HH:mm"), DateTime.Now.ToString("MM/dd"), DateTime.Now.ToString("HH:mm"), 240, 2, "0.121", "0.072", "0.165");
-            String contents = twitterSendMailContentsTextBox.Text;
-            String contentsSmplRep = String.Format(contents, DateTime.Now.ToString("yyyy/MM/dd"), DateTime.Now.ToString("HH:mm"), DateTime.Now.ToString("MM/dd"), DateTime.Now.ToString("HH:mm"), 240, 2, "0.121", "0.072", "0.165");
+            // A subject or body that is no valid format string is reported instead of counted.
+            try
+            {
+                // Sample arguments: start date, start time, end date, end time, data count 240, error
+                // count 2, then average, minimum and maximum.
+                String subjectSmplRep = String.Format(subject, DateTime.Now.ToString("yyyy/MM/dd"), DateTime.Now.ToString("HH:mm"), DateTime.Now.ToString("MM/dd"), DateTime.Now.ToString("HH:mm"), 240, 2, "0.121", "0.072", "0.165");
+                String contents = twitterSendMailContentsTextBox.Text;
+                String contentsSmplRep = String.Format(contents, DateTime.Now.ToString("yyyy/MM/dd"), DateTime.Now.ToString("HH:mm"), DateTime.Now.ToString("MM/dd"), DateTime.Now.ToString("HH:mm"), 240, 2, "0.121", "0.072", "0.165");
 
-            MessageBox.Show("サブジェクト例[" + subjectSmplRep + "]\n本文例[" + contentsSmplRep + "]\nサブジェクト" + subjectSmplRep.Length + "文字、本文" + contentsSmplRep.Length +
+                MessageBox.Show("サブジェクト例[" + subjectSmplRep + "]\n本文例[" + contentsSmplRep + "]\nサブジェクト" + subjectSmplRep.Length + "文字、本文" + contentsSmplRep.Length +
 "文字、合わせて" + (subjectSmplRep.Length + contentsSmplRep.Length) + "文字です。\nTwitterは140文字制限です。", "線量計自動読取りソフト DGStream", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+            catch (FormatException e2)
+            {
+                MessageBox.Show("設定内容が不正です。[" + e2.Message + "]", "線量計自動読取りソフト DGStream", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
         }
         
         /// <summary>
@@ -775,10 +789,11 @@ namespace DGStream
             // For example, with errorNoticeMin 15 at 10:30, {1} becomes 10:15, {2} becomes 10:30
             // and {3} becomes 15.
             DateTime errorTime = now - ts;
-            String subject = String.Format(errorNoticeSendMailSubject, errorTime.ToString("yyyy/MM/dd"), errorTime.ToString("HH:mm"), now.ToString("HH:mm"), errorNoticeMin.ToString());
-            String contents = String.Format(errorNoticeSendMailContents, errorTime.ToString("yyyy/MM/dd"), errorTime.ToString("HH:mm"), now.ToString("HH:mm"), errorNoticeMin.ToString());
+            // A subject or body that is no valid format string fails like the sending.
             try
             {
+                String subject = String.Format(errorNoticeSendMailSubject, errorTime.ToString("yyyy/MM/dd"), errorTime.ToString("HH:mm"), now.ToString("HH:mm"), errorNoticeMin.ToString());
+                String contents = String.Format(errorNoticeSendMailContents, errorTime.ToString("yyyy/MM/dd"), errorTime.ToString("HH:mm"), now.ToString("HH:mm"), errorNoticeMin.ToString());
                 DGData.sendmailWithAttachment(subject, contents, DGStreamIniFile.getInstance().getString("sendMailFromAddress"),
                 errorNoticeSendMailAddress, DGStreamIniFile.getInstance().getString("sendMailHost"), DGStreamIniFile.getInstance().getInt("sendMailPort"),
                 DGStreamIniFile.getInstance().getBoolean("isSsl"), DGStreamIniFile.getInstance().getString("sendMailUserName"),
@@ -795,13 +810,14 @@ namespace DGStream
         }
 
         /// <summary>
-        /// Collects the error-notice controls into fields. While notices are on, an address is
-        /// required, plus at least one of subject or body.
+        /// Collects the error-notice controls into fields. While notices are on, the minutes and an
+        /// address are required, plus at least one of subject or body. Minutes stored but not in the
+        /// list leave the combo empty, and the stored value is kept while notices are off.
         /// </summary>
         private bool wasErrorErrorNotice()
         {
             isErrorNoticeSendMail = isErrorNoticeCheckBox.Checked;
-            errorNoticeMin = int.Parse(errorNoticeMinComboBox.Text);
+            errorNoticeMin = errorNoticeMinComboBox.Text.Length > 0 ? int.Parse(errorNoticeMinComboBox.Text) : DGStreamIniFile.getInstance().getInt("errorNoticeMin");
             errorNoticeSendMailAddress = errorNoticeAddressTextBox.Text;
             errorNoticeSendMailSubject = errorNoticeSubjectTextBox.Text;
             errorNoticeSendMailContents = errorNoticeContentsTextBox.Text;
@@ -809,6 +825,12 @@ namespace DGStream
 
             if (isErrorNoticeSendMail)
             {
+                if (errorNoticeMinComboBox.Text.Length == 0)
+                {
+                    MessageBox.Show("必須項目が設定されていません。", "DGStream", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    errorNoticeMinComboBox.Focus();
+                    return true;
+                }
                 if (errorNoticeSendMailAddress.Length == 0)
                 {
                     MessageBox.Show("必須項目が設定されていません。", "DGStream", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

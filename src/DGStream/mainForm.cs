@@ -167,10 +167,10 @@ namespace DGStream
             wasErrorNoticeSent = true;
 
             object[] values = { errorStartTime.ToString("yyyy/MM/dd"), errorStartTime.ToString("HH:mm"), argTime.ToString("HH:mm"), errorNoticeMin.ToString() };
-            String subject = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_SUBJECT), values);
-            String contents = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_CONTENTS).Replace("\\n", System.Environment.NewLine), values);
             try
             {
+                String subject = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_SUBJECT), values);
+                String contents = String.Format(ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_CONTENTS).Replace("\\n", System.Environment.NewLine), values);
                 DGData.sendmailWithAttachment(subject, contents, ini.getString(DGStreamIniFile.SEND_MAIL_FROM_ADDRESS),
                     ini.getString(DGStreamIniFile.ERROR_NOTICE_SEND_MAIL_ADDRESS),
                     ini.getString(DGStreamIniFile.SEND_MAIL_HOST), ini.getInt(DGStreamIniFile.SEND_MAIL_PORT),

@@ -127,6 +127,7 @@ namespace SnapShot
  
             // The source image is not disposed here; the caller still owns it.
             dG.Dispose();
+            iaPic.Dispose();
 
             return dImage;
         }

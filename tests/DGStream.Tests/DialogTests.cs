@@ -95,6 +95,31 @@ namespace DGStream.Tests
         }
 
         [Fact]
+        public void AStoredHourIntervalOrMinutesNotInItsListIsAskedForOnlyWhileItsMailIsOn()
+        {
+            WriteIni("twitterInterval=5", "errorNoticeMin=7");
+            form.Show();
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                foreach (string[] tab in new[] { new[] { "2", "isTwitterSendMailCheckBox", "twitterSendMailSubjectTextBox" },
+                    new[] { "3", "isErrorNoticeCheckBox", "errorNoticeSubjectTextBox" } })
+                {
+                    Tab(int.Parse(tab[0]));
+                    Set(tab[2], "edited");
+                    CheckBox check = (CheckBox)Find(form, tab[1]);
+                    check.Checked = true;
+                    Click("adhibitionButton");
+                    check.Checked = false;
+                    Click("adhibitionButton");
+                }
+                Assert.Equal(Enumerable.Repeat("必須項目が設定されていません。", 2), boxes.Texts);
+            }
+            Assert.Equal("edited", ini.getString("errorNoticeSendMailSubject"));
+            Assert.Equal(5, ini.getInt("twitterInterval"));
+            Assert.Equal(7, ini.getInt("errorNoticeMin"));
+        }
+
+        [Fact]
         public void CancelAndTabSwitchAskBeforeDroppingEdits()
         {
             form.Show();
