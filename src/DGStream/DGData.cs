@@ -46,17 +46,16 @@ namespace DGStream
             {
                 // The time is read from this tag and parsed exactly below, so an image without it
                 // throws and stops the whole getList call.
-                PropertyItem dateTimeOriginal = bmp.GetPropertyItem(36867);
+                PropertyItem dateTimeOriginal = bmp.GetPropertyItem(AreaBitmap.EXIF_ID_DATETIME_ORIGINAL);
                 // EXIF ASCII values end in NUL bytes, which must be trimmed before parsing or
                 // ParseExact fails.
                 String timeString = Encoding.ASCII.GetString(dateTimeOriginal.Value).Trim('\0');
                 // EXIF date layout with colons in the date part; a null provider means the current
                 // culture.
                 dateTime = DateTime.ParseExact(timeString, "yyyy:MM:dd HH:mm:ss", null);
-                PropertyItem imageDescription = bmp.GetPropertyItem(305);
+                PropertyItem software = bmp.GetPropertyItem(AreaBitmap.EXIF_ID_SOFTWARE);
                 // The reading is kept as the raw text; Value and isError interpret it later.
-                String value = Encoding.ASCII.GetString(imageDescription.Value).Trim('\0');
-                valueString = value;
+                valueString = Encoding.ASCII.GetString(software.Value).Trim('\0');
             }
             finally
             {
@@ -128,7 +127,7 @@ namespace DGStream
                 {
                     maxRowHeight = bitmaps[i].Height;
                 }
-                if ((COL_LEN <= colLen))
+                if (COL_LEN <= colLen)
                 {
                     if (rowWidth > width)
                     {
@@ -325,10 +324,10 @@ namespace DGStream
                 DateTime now = DateTime.Now;
                 Bitmap tiledBitmap = getTiledBitmap(dgDatas);
                 AreaBitmap bitmap = new AreaBitmap(tiledBitmap);
-                bitmap.addExif(36867, now);
-                bitmap.addExif(36868, now);
-                bitmap.addExif(305, bitmap.maker);
-                bitmap.addExif(271, "Cnt[" + dgDatas.Length + "], Ave[" + average.ToString("#####0.000") + "]");
+                bitmap.addExif(AreaBitmap.EXIF_ID_DATETIME_ORIGINAL, now);
+                bitmap.addExif(AreaBitmap.EXIF_ID_DATETIME_DIGITIZED, now);
+                bitmap.addExif(AreaBitmap.EXIF_ID_SOFTWARE, bitmap.maker);
+                bitmap.addExif(AreaBitmap.EXIF_ID_MAKER, "Cnt[" + dgDatas.Length + "], Ave[" + average.ToString("#####0.000") + "]");
                 // The DGRH_ prefix keeps this tile out of the DGS_ search in getList.
                 filePath = Path.Combine(iniFile.getString("SaveFolderPath"), "DGRH_" + System.DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".jpg");
                 // The image is saved before the mail is sent because the attachment is read from
@@ -487,7 +486,7 @@ namespace DGStream
         {
             // The canvas size is fixed; the width and height computed below do not change it.
             Bitmap graph = new Bitmap(DGData.GRAPH_WIDTH, DGData.GRAPH_HEIGHT, PixelFormat.Format24bppRgb);
-            Graphics grafics = Graphics.FromImage(graph);
+            Graphics graphics = Graphics.FromImage(graph);
 
             Bitmap[] bitmaps = new Bitmap[dgDatas.Length];
             int width = 0, colLen = 0, rowWidth = 0, maxRowHeight = 0, height = 0;
@@ -526,7 +525,7 @@ namespace DGStream
             int x = 0, y = 0;
             for (int i = 0; i < bitmaps.Length; i++)
             {
-                grafics.DrawImage(bitmaps[i], x, y);
+                graphics.DrawImage(bitmaps[i], x, y);
                 x += bitmaps[i].Width;
                 if (bitmaps[i].Height > maxRowHeight)
                 {
@@ -542,7 +541,7 @@ namespace DGStream
                 }
                 bitmaps[i].Dispose();
             }
-            grafics.Dispose();
+            graphics.Dispose();
             return graph;
         }
 
@@ -568,7 +567,7 @@ namespace DGStream
         public Boolean isError
         {
             // Any value containing "ERR:" counts as an error reading.
-            get { return valueString.Contains("ERR:"); }
+            get { return valueString.Contains(AreaBitmap.ERROR_STR); }
         }
 
         /// <summary>
@@ -581,7 +580,7 @@ namespace DGStream
                 // Error readings yield 0.0, so callers must test isError before using Value in
                 // totals. double.Parse uses the current culture and throws on text that isn't a
                 // number.
-                if (!valueString.Contains("ERR:"))
+                if (!valueString.Contains(AreaBitmap.ERROR_STR))
                 {
                     return double.Parse(valueString);
                 }
