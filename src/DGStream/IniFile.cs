@@ -57,7 +57,7 @@ namespace DGStream
         protected String iniFilePath;
         protected String apName;
 
-        // 継承クラス以外からインスタンスを作らせないように(無引数コンストラクタをprivateにして)rotectedなコンストラクタ
+        // 継承クラス以外からインスタンスを作らせないように(無引数コンストラクタをprivateにして)protectedなコンストラクタ
         private IniFile()
         {
         }
@@ -136,7 +136,7 @@ namespace DGStream
         // 読み込み
         public Boolean getBoolean(String argKey)
         {
-            string wStr = getString( argKey );;
+            string wStr = getString( argKey );
 
             // Only "true" in any letter case counts as true; anything else, including an empty or
             // missing value, is false.
@@ -171,7 +171,7 @@ namespace DGStream
         // 読み込み（デフォルト）
         public Boolean getDefaultBoolean( String argKey )
         {
-            string wStr = getDefaultString( argKey ); ;
+            string wStr = getDefaultString( argKey );
 
             if( wStr.ToLower().Equals( "true" ) )
             {
@@ -275,15 +275,15 @@ namespace DGStream
         private static void GenerateKey( int keySize, out byte[] key, int blockSize, out byte[] iv )
         {
             byte[] bsalt = System.Text.Encoding.UTF8.GetBytes( "SALT_PLACEHOLDER" );
-            Rfc2898DeriveBytes k2 = new
+            Rfc2898DeriveBytes deriveBytes = new
 Rfc2898DeriveBytes( "PASSWORD_PLACEHOLDER", bsalt );
 
-            k2.IterationCount = 1123;
+            deriveBytes.IterationCount = 1123;
 
             // With the default Rijndael sizes this gives a 32-byte key and a 16-byte IV.
-            key = k2.GetBytes( keySize / 8 );
+            key = deriveBytes.GetBytes( keySize / 8 );
 
-            iv = k2.GetBytes( blockSize / 8 );
+            iv = deriveBytes.GetBytes( blockSize / 8 );
         }
     }
 

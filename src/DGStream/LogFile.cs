@@ -80,7 +80,7 @@ namespace DGStream
             // With logging turned off, no file is written, but text box output still happens.
             if( inifile.getBoolean( DGStreamIniFile.IS_LOG_WRITE ) )
             {
-                logFilePath = DGStreamIniFile.getInstance().getString( DGStreamIniFile.SAVE_FOLDER_PATH ) + "\\DGData.log";
+                logFilePath = inifile.getString( DGStreamIniFile.SAVE_FOLDER_PATH ) + "\\DGData.log";
             }
             else
             {
@@ -118,7 +118,7 @@ namespace DGStream
         // 書き込み（ファイルのみ）
         public void writeLog( String argLog )
         {
-            write( argLog, (Exception)null, true );
+            write( argLog, null, true );
         }
 
         // 書き込み（ファイルのみ）
@@ -130,7 +130,7 @@ namespace DGStream
         // 書き込み
         public void write( String argLog )
         {
-            write( argLog, (Exception)null, false );
+            write( argLog, null, false );
         }
 
         // 書き込み

@@ -190,7 +190,7 @@ namespace SnapShot
             DsError.ThrowExceptionForHR(hr);
 
             // Create and display the OlePropertyFrame
-            object oDevice = (object)dev;
+            object oDevice = dev;
 
             // This call blocks until the user closes the modal property frame.
             hr = OleCreatePropertyFrame(IntPtr.Zero, 0, 0, filterInfo.achName, 1, ref oDevice, caGUID.cElems, caGUID.pElems, 0, 0, IntPtr.Zero);
