@@ -298,7 +298,7 @@ namespace DGStream
             this.isSslCheckBox.TabIndex = 13;
             this.isSslCheckBox.Text = "SSL接続(SMTPs)";
             this.isSslCheckBox.UseVisualStyleBackColor = true;
-            this.isSslCheckBox.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.isSslCheckBox.CheckedChanged += new System.EventHandler(this.isSslCheckBox_CheckedChanged);
             // 
             // label15
             // 
@@ -326,7 +326,7 @@ namespace DGStream
             this.sendMailUserNameTextBox.Name = "sendMailUserNameTextBox";
             this.sendMailUserNameTextBox.Size = new System.Drawing.Size(197, 19);
             this.sendMailUserNameTextBox.TabIndex = 14;
-            this.sendMailUserNameTextBox.TextChanged += new System.EventHandler(this.hourlySendMailUserNameTextBox_TextChanged);
+            this.sendMailUserNameTextBox.TextChanged += new System.EventHandler(this.sendMailUserNameTextBox_TextChanged);
             // 
             // label10
             // 
@@ -344,7 +344,7 @@ namespace DGStream
             this.sendMailPortTextBox.Name = "sendMailPortTextBox";
             this.sendMailPortTextBox.Size = new System.Drawing.Size(40, 19);
             this.sendMailPortTextBox.TabIndex = 11;
-            this.sendMailPortTextBox.TextChanged += new System.EventHandler(this.hourlySendMailPortTextBox_TextChanged);
+            this.sendMailPortTextBox.TextChanged += new System.EventHandler(this.sendMailPortTextBox_TextChanged);
             // 
             // label9
             // 
@@ -361,7 +361,7 @@ namespace DGStream
             this.sendMailFromAddressTextBox.Name = "sendMailFromAddressTextBox";
             this.sendMailFromAddressTextBox.Size = new System.Drawing.Size(315, 19);
             this.sendMailFromAddressTextBox.TabIndex = 10;
-            this.sendMailFromAddressTextBox.TextChanged += new System.EventHandler(this.hourlySendMailFromAddressTextBox_TextChanged);
+            this.sendMailFromAddressTextBox.TextChanged += new System.EventHandler(this.sendMailFromAddressTextBox_TextChanged);
             // 
             // label8
             // 
@@ -379,7 +379,7 @@ namespace DGStream
             this.sendMailPasswordTextBox.PasswordChar = '*';
             this.sendMailPasswordTextBox.Size = new System.Drawing.Size(197, 19);
             this.sendMailPasswordTextBox.TabIndex = 15;
-            this.sendMailPasswordTextBox.TextChanged += new System.EventHandler(this.hourlySendMailPasswordTextBox_TextChanged);
+            this.sendMailPasswordTextBox.TextChanged += new System.EventHandler(this.sendMailPasswordTextBox_TextChanged);
             // 
             // sendMailHostTextBox
             // 
@@ -387,7 +387,7 @@ namespace DGStream
             this.sendMailHostTextBox.Name = "sendMailHostTextBox";
             this.sendMailHostTextBox.Size = new System.Drawing.Size(315, 19);
             this.sendMailHostTextBox.TabIndex = 12;
-            this.sendMailHostTextBox.TextChanged += new System.EventHandler(this.hourlySendMailHostTextBox_TextChanged);
+            this.sendMailHostTextBox.TextChanged += new System.EventHandler(this.sendMailHostTextBox_TextChanged);
             // 
             // label6
             // 

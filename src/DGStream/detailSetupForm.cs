@@ -872,23 +872,23 @@ namespace DGStream
         {
             change();
         }
-        private void hourlySendMailFromAddressTextBox_TextChanged(object sender, EventArgs e)
+        private void sendMailFromAddressTextBox_TextChanged(object sender, EventArgs e)
         {
             change();
         }
-        private void hourlySendMailHostTextBox_TextChanged(object sender, EventArgs e)
+        private void sendMailHostTextBox_TextChanged(object sender, EventArgs e)
         {
             change();
         }
-        private void hourlySendMailPortTextBox_TextChanged(object sender, EventArgs e)
+        private void sendMailPortTextBox_TextChanged(object sender, EventArgs e)
         {
             change();
         }
-        private void hourlySendMailUserNameTextBox_TextChanged(object sender, EventArgs e)
+        private void sendMailUserNameTextBox_TextChanged(object sender, EventArgs e)
         {
             change();
         }
-        private void hourlySendMailPasswordTextBox_TextChanged(object sender, EventArgs e)
+        private void sendMailPasswordTextBox_TextChanged(object sender, EventArgs e)
         {
             change();
         }
@@ -970,7 +970,7 @@ namespace DGStream
         {
             change();
         }
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void isSslCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             change();
         }
