@@ -53,8 +53,13 @@ namespace DGStream
             {
                 int left = ini.getInt(DGStreamIniFile.RECTANGLE_LEFT);
                 int top = ini.getInt(DGStreamIniFile.RECTANGLE_TOP);
-                AreaBitmap area = new AreaBitmap((Bitmap)capture.getImage(), left, top,
-                    ini.getInt(DGStreamIniFile.RECTANGLE_RIGHT) - left, ini.getInt(DGStreamIniFile.RECTANGLE_BOTTOM) - top, argTime);
+                AreaBitmap area;
+                // The crop is a copy, so the frame is released once it is made.
+                using (Bitmap frame = (Bitmap)capture.getImage())
+                {
+                    area = new AreaBitmap(frame, left, top,
+                        ini.getInt(DGStreamIniFile.RECTANGLE_RIGHT) - left, ini.getInt(DGStreamIniFile.RECTANGLE_BOTTOM) - top, argTime);
+                }
                 String value = area.matchingAsNumeric(instrument);
                 LogFile.getInstance().write(argTime.ToString("yyyy/MM/dd HH:mm:ss") + " [" + value + "] " + area.ResultRate);
                 noticeError(argTime, area.IsError);
