@@ -634,8 +634,8 @@ namespace DGStream
 
             // The interval list holds hours. For example, 6 gives a window of 360 minutes for the
             // summary.
-            int interval = int.Parse(twitterIntervalComboBox.Text);
-            int minutes = interval * 60;
+            // wasErrorTwitterSendMail has already read twitterInterval from its combo.
+            int minutes = twitterInterval * 60;
             try
             {
                 // No picture is attached for Twitter mail, and the flag passed in the same
